@@ -1,0 +1,14 @@
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+
+public class Form1 : Form
+{
+	public Form1()
+	{
+		// The icon comes from a resource embedded in this assembly.
+		Icon = new Icon(Assembly.GetExecutingAssembly().GetManifestResourceStream("TextEditorLogo.ico"));
+		Size = new Size(512, 512);
+		Text = "Text Editor";
+	}
+}
