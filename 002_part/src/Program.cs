@@ -122,12 +122,12 @@ public class Program
 			{
 				if (e0.Button == MouseButtons.Right)
 				{
-					// One shared menu is rebuilt on every right-click so its items act on this
-					// page's file.
+					// One shared menu is rebuilt on every right-click so its items act on the file
+					// this page holds now, which Save As may have replaced.
 					contextMenuStrip.Items.Clear();
-					contextMenuStrip.Items.Add(new SaveToolStripMenuItem(fileInfo));
-					contextMenuStrip.Items.Add(new SaveAsToolStripMenuItem(fileInfo));
-					contextMenuStrip.Items.Add(new CloseToolStripMenuItem(fileInfo));
+					contextMenuStrip.Items.Add(new SaveToolStripMenuItem(filePage.FileInfo));
+					contextMenuStrip.Items.Add(new SaveAsToolStripMenuItem(filePage.FileInfo));
+					contextMenuStrip.Items.Add(new CloseToolStripMenuItem(filePage.FileInfo));
 					contextMenuStrip.Show(filePage.TextEditorLabel, e0.Location);
 				}
 			};
@@ -171,9 +171,10 @@ public class Program
 			if (saveFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				var newFileInfo = new FileInfo(saveFileDialog.FileName);
-				// Must run before the lookup, which finds the page under its new file.
+				// Written before the replace, so that the new FileInfo first reads the file as
+				// existing and Save is enabled for it.
+				File.WriteAllText(newFileInfo.FullName, textEditorPanel.FindFilePage(oldFileInfo).TextEditorTextBox.Text);
 				textEditor.ReplaceFileInfo(oldFileInfo, newFileInfo);
-				File.WriteAllText(newFileInfo.FullName, textEditorPanel.FindFilePage(newFileInfo).TextEditorTextBox.Text);
 			}
 		}
 	}

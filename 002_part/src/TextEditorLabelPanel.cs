@@ -56,11 +56,11 @@ public class TextEditorLabelPanel : Panel
     private void OnFilePageAdded(FilePage filePage)
     {
         UpdateLayout();
-        // The label resizes itself first on a rename, because its handler was added earlier, so
-        // this layout sees the new width.
+        // The label takes the new FileInfo and resizes itself first on a rename, because its
+        // handler was added earlier, so this layout sees the new width.
         textEditor.FileInfoReplaced += delegate (FileInfo oldFileInfo, FileInfo fileInfo)
         {
-            if (filePage.FileInfo == oldFileInfo)
+            if (filePage.FileInfo == fileInfo)
             {
                 UpdateLayout();
             }
