@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.IO.Pipes;
 using System.Linq;
@@ -115,6 +116,20 @@ static class Editor
     public static void Call(Control control, string method, EventArgs e)
     {
         Ui(() => control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e }));
+    }
+
+    /// <summary>Waits until the window has painted the colour at this point of the screen.</summary>
+    public static void WaitForScreen(Point point, Color color)
+    {
+        using (var bitmap = new Bitmap(1, 1))
+        using (var graphics = Graphics.FromImage(bitmap))
+        {
+            WaitFor(() =>
+            {
+                graphics.CopyFromScreen(point, Point.Empty, bitmap.Size);
+                return bitmap.GetPixel(0, 0).ToArgb() == color.ToArgb();
+            });
+        }
     }
 
     public static void WaitFor(Func<bool> condition)

@@ -152,12 +152,15 @@ public class EditorTests
     }
 
     [Fact]
-    public void TabStrip_IsLaidOutAgainWhenAPageThatIsNotSelectedIsRenamed()
+    public void TabStrip_IsLaidOutAndPaintedAgainWhenAPageThatIsNotSelectedIsRenamed()
     {
         Ui(() => Program.New(new FileInfo(NewFile("j.txt", "juliett"))));
         ClickAndAnswer(TabMenuItem("f.txt", "Save As"), Path.Combine(Folder, "foxtrot-under-a-much-longer-name.txt"));
         Assert.Equal("j.txt", Selected.FileInfo.Name);
-        Assert.Equal(Ui(() => Page("foxtrot-under-a-much-longer-name.txt").TextEditorLabel.Right), Ui(() => Page("j.txt").TextEditorLabel.Left));
+        TextEditorLabel tab = Page("foxtrot-under-a-much-longer-name.txt").TextEditorLabel;
+        Assert.Equal(Ui(() => tab.Right), Ui(() => Page("j.txt").TextEditorLabel.Left));
+        // The renamed tab paints all of its new width, not only the part its old width covered.
+        WaitForScreen(Ui(() => tab.PointToScreen(new Point(tab.Width - 2, 2))), Color.White);
     }
 
     [Fact]

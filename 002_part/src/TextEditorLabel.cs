@@ -48,6 +48,7 @@ public class TextEditorLabel : Label
         // Width always follows the text plus 64 pixels of padding. For example, text 80 wide gives
         // a 144-pixel tab.
         this.Width = TextRenderer.MeasureText(this.Text, this.Font).Width + 64;
+        base.OnSizeChanged(e);
     }
     public void UpdateLayout()
     {
