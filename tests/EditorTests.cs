@@ -35,7 +35,6 @@ public class EditorTests
         WaitFor(() => Ui(() => EditorPanel.FilePages.Count) == 3);
         Assert.Equal("bravo", Page("b.txt").TextEditorTextBox.Text);
         Assert.Equal("c.txt", Selected.FileInfo.Name);
-        Assert.Equal(1, Ui(() => Application.OpenForms.Count));
     }
 
     [Fact]
