@@ -113,9 +113,9 @@ static class Editor
     }
 
     /// <summary>Calls a control's protected handler on the window's thread, as a user's input does.</summary>
-    public static void Call(Control control, string method, EventArgs e)
+    public static void Call(Control control, string method, object argument)
     {
-        Ui(() => control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e }));
+        Ui(() => control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { argument }));
     }
 
     /// <summary>Waits until the window has painted the colour at this point of the screen.</summary>

@@ -113,13 +113,8 @@ public class EditorTests
         Ui(() => { Clipboard.SetText("golf"); box.Text = ""; });
         Click(Item("Edit", "Paste"));
         Assert.Equal("golf", Ui(() => box.Text));
-        Ui(() =>
-        {
-            Clipboard.SetText("a\r\nb\rc\nd");
-            box.Text = "";
-            var message = Message.Create(box.Handle, 0x0302, IntPtr.Zero, IntPtr.Zero);
-            box.GetType().GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(box, new object[] { message });
-        });
+        Ui(() => { Clipboard.SetText("a\r\nb\rc\nd"); box.Text = ""; });
+        Call(box, "WndProc", Ui(() => Message.Create(box.Handle, 0x0302, IntPtr.Zero, IntPtr.Zero)));
         Assert.Equal("a\r\nb\r\nc\r\nd", Ui(() => box.Text));
     }
 
