@@ -8,8 +8,9 @@ using Xunit;
 public class InstallerTests
 {
     /// <summary>
-    /// Runs Install's steps as it runs them, from a scratch folder, PartB aside: its shortcuts need
-    /// Windows COM. The test command points HOME, where Mono keeps the registry, at a scratch folder.
+    /// Runs Install's steps as it runs them, from a scratch folder, CreateShortcuts aside: its
+    /// shortcuts need Windows COM. The test command points HOME, where Mono keeps the registry, at a
+    /// scratch folder.
     /// </summary>
     [Fact]
     public void Install_CopiesTheEmbeddedEditor_AndRegistersItsOpenCommand()
@@ -19,9 +20,9 @@ public class InstallerTests
         Environment.CurrentDirectory = folder;
         try
         {
-            foreach (string part in new[] { "PartA", "PartC" })
+            foreach (string step in new[] { "CopyExecutable", "RegisterOpenWith" })
             {
-                typeof(installer::Program).GetMethod(part, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+                typeof(installer::Program).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
             }
         }
         finally

@@ -6,11 +6,7 @@ using System.Reflection;
 
 using Microsoft.Win32;
 
-using Microsoft.CSharp.RuntimeBinder;
-
 using System.Windows.Forms;
-
-using System.Runtime.CompilerServices;
 
 public class Program {
 	public static void Main(string[] args) {
@@ -18,41 +14,41 @@ public class Program {
 		MessageBox.Show("Installation complete.","Text Editor Installer");
 	}
 	static void Install() {
-		PartA();
-		PartB();
-		PartC();
+		CopyExecutable();
+		CreateShortcuts();
+		RegisterOpenWith();
 	}
-	static void PartA() {
+	static void CopyExecutable() {
 		Directory.CreateDirectory("C:/Users/" + Environment.UserName + "/AppData/Local/Programs/AllaTia");
 		// This returns null when no resource has this exact name, so CopyTo would then throw.
-		Stream stream0 = Assembly.GetExecutingAssembly().GetManifestResourceStream("TextEditor.exe");
-		Stream stream1 = File.Create("C:/Users/" + Environment.UserName + "/AppData/Local/Programs/AllaTia/TextEditor.exe");
-		stream0.CopyTo(stream1);
-		stream1.Dispose();
-		stream0.Dispose();
+		Stream resourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("TextEditor.exe");
+		Stream fileStream = File.Create("C:/Users/" + Environment.UserName + "/AppData/Local/Programs/AllaTia/TextEditor.exe");
+		resourceStream.CopyTo(fileStream);
+		fileStream.Dispose();
+		resourceStream.Dispose();
 	}
-	static void PartB() {
+	static void CreateShortcuts() {
 		Directory.CreateDirectory("C:/Users/" + Environment.UserName + "/AppData/Roaming/Microsoft/Windows/Start Menu/Programs/AllaTia");
-		Type type0 = Type.GetTypeFromProgID("WScript.Shell");
-        // Late-bound COM calls through dynamic need the Microsoft.CSharp runtime binder.
-        dynamic dynamic0 = Activator.CreateInstance(type0);
-        dynamic dynamic1 = dynamic0.CreateShortcut("C:/Users/" + Environment.UserName + "/AppData/Roaming/Microsoft/Windows/Start Menu/Programs/AllaTia/TextEditor.lnk");
-        dynamic1.TargetPath = "C:/Users/" + Environment.UserName + "/AppData/Local/Programs/AllaTia/TextEditor.exe";
-        dynamic1.Save();
-        dynamic dynamic2 = dynamic0.CreateShortcut("C:/Users/" + Environment.UserName + "/Desktop/TextEditor.lnk");
-        dynamic2.TargetPath = "C:/Users/" + Environment.UserName + "/AppData/Local/Programs/AllaTia/TextEditor.exe";
-        dynamic2.Save();
+		Type shellType = Type.GetTypeFromProgID("WScript.Shell");
+		// Late-bound COM calls through dynamic need the Microsoft.CSharp runtime binder.
+		dynamic shell = Activator.CreateInstance(shellType);
+		dynamic startMenuShortcut = shell.CreateShortcut("C:/Users/" + Environment.UserName + "/AppData/Roaming/Microsoft/Windows/Start Menu/Programs/AllaTia/TextEditor.lnk");
+		startMenuShortcut.TargetPath = "C:/Users/" + Environment.UserName + "/AppData/Local/Programs/AllaTia/TextEditor.exe";
+		startMenuShortcut.Save();
+		dynamic desktopShortcut = shell.CreateShortcut("C:/Users/" + Environment.UserName + "/Desktop/TextEditor.lnk");
+		desktopShortcut.TargetPath = "C:/Users/" + Environment.UserName + "/AppData/Local/Programs/AllaTia/TextEditor.exe";
+		desktopShortcut.Save();
 	}
-	static void PartC() {
+	static void RegisterOpenWith() {
 		// The quotes around the path and around %1 keep a path containing spaces together as one
 		// program path and one file argument.
-		string string0 = "\"C:\\Users\\" + Environment.UserName + "\\AppData\\Local\\Programs\\AllaTia\\TextEditor.exe\" \"%1\"";
-		RegistryKey RegistryKey0 = Registry.CurrentUser.CreateSubKey("Software\\Classes\\Applications\\TextEditor.exe\\shell\\open\\command");
-		RegistryKey0.SetValue("",string0);
-		RegistryKey0.Dispose();
+		string command = "\"C:\\Users\\" + Environment.UserName + "\\AppData\\Local\\Programs\\AllaTia\\TextEditor.exe\" \"%1\"";
+		RegistryKey commandKey = Registry.CurrentUser.CreateSubKey("Software\\Classes\\Applications\\TextEditor.exe\\shell\\open\\command");
+		commandKey.SetValue("",command);
+		commandKey.Dispose();
 		// The empty subkey alone lists the editor under "Open with" for every file type, and it
 		// relies on the command registered above.
-		RegistryKey RegistryKey1 = Registry.CurrentUser.CreateSubKey("Software\\Classes\\*\\OpenWithList\\TextEditor.exe");
-		RegistryKey1.Dispose();
+		RegistryKey openWithKey = Registry.CurrentUser.CreateSubKey("Software\\Classes\\*\\OpenWithList\\TextEditor.exe");
+		openWithKey.Dispose();
 	}
 }
