@@ -39,8 +39,6 @@ public class Program
 
 	static void Start(string[] args)
 	{
-		Thread thread = null;
-
 		textEditor = new TextEditor();
 
 		textEditorPanel = new TextEditorPanel(textEditor);
@@ -60,7 +58,7 @@ public class Program
 			New(new FileInfo("Untitled"));
 		}
 
-		thread = new Thread(() =>
+		var thread = new Thread(() =>
 		{
 			while (true)
 			{
@@ -68,10 +66,10 @@ public class Program
 				using (var namedPipeServerStream = new NamedPipeServerStream("TextEditor"))
 				{
 					namedPipeServerStream.WaitForConnection();
-					using (var StreamReader = new StreamReader(namedPipeServerStream))
+					using (var streamReader = new StreamReader(namedPipeServerStream))
 					{
 						string path;
-						while ((path = StreamReader.ReadLine()) != null)
+						while ((path = streamReader.ReadLine()) != null)
 						{
 							// Pages and the form belong to the UI thread, so changes are
 							// marshalled there.
@@ -110,7 +108,7 @@ public class Program
 			thread.Start();
 		};
 
-		System.Windows.Forms.Application.Run(form);
+		Application.Run(form);
 	}
 
 	static void OnTextEditorFileInfoAdded(FileInfo fileInfo)
@@ -118,9 +116,9 @@ public class Program
 		var filePage = textEditorPanel.FindFilePage(fileInfo);
 		if (filePage != null)
 		{
-			filePage.TextEditorLabel.MouseClick += (sender0, e0) =>
+			filePage.TextEditorLabel.MouseClick += (sender, e) =>
 			{
-				if (e0.Button == MouseButtons.Right)
+				if (e.Button == MouseButtons.Right)
 				{
 					// One shared menu is rebuilt on every right-click so its items act on the file
 					// this page holds now, which Save As may have replaced.
@@ -128,7 +126,7 @@ public class Program
 					contextMenuStrip.Items.Add(new SaveToolStripMenuItem(filePage.FileInfo));
 					contextMenuStrip.Items.Add(new SaveAsToolStripMenuItem(filePage.FileInfo));
 					contextMenuStrip.Items.Add(new CloseToolStripMenuItem(filePage.FileInfo));
-					contextMenuStrip.Show(filePage.TextEditorLabel, e0.Location);
+					contextMenuStrip.Show(filePage.TextEditorLabel, e.Location);
 				}
 			};
 		}
