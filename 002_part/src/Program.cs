@@ -8,8 +8,8 @@ public class Program
 {
 	public static TextEditor textEditor;
 	static TextEditorPanel textEditorPanel;
-	static Form1 form;
-	static ContextMenuStrip1 contextMenuStrip;
+	static TextEditorForm form;
+	static TextEditorContextMenuStrip contextMenuStrip;
 
 	[STAThread]
 	public static void Main(string[] args)
@@ -45,7 +45,7 @@ public class Program
 		textEditorPanel.Dock = DockStyle.Fill;
 		textEditor.FileInfoAdded += OnTextEditorFileInfoAdded;
 
-		contextMenuStrip = new ContextMenuStrip1();
+		contextMenuStrip = new TextEditorContextMenuStrip();
 
 		if (args.Length > 0)
 		{
@@ -98,10 +98,10 @@ public class Program
 		// A background thread does not keep the process alive after the form closes.
 		thread.IsBackground = true;
 
-		form = new Form1();
+		form = new TextEditorForm();
 		form.Controls.Add(textEditorPanel);
 		// Added after the Fill panel so the strip takes the top edge and the panel fills the rest.
-		form.Controls.Add(new MenuStrip1());
+		form.Controls.Add(new TextEditorMenuStrip());
 		form.Shown += (sender, e) =>
 		{
 			// Started only once the form is shown, so Invoke has a window handle to post to.

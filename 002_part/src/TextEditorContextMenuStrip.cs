@@ -1,8 +1,8 @@
 using System.Windows.Forms;
 
-public class ContextMenuStrip1 : ContextMenuStrip
+public class TextEditorContextMenuStrip : ContextMenuStrip
 {
-	public ContextMenuStrip1()
+	public TextEditorContextMenuStrip()
 	{
 		// The items carry no images, so the left image column is hidden.
 		ShowImageMargin = false;

@@ -1,8 +1,8 @@
 using System.Windows.Forms;
 
-public class MenuStrip1 : MenuStrip
+public class TextEditorMenuStrip : MenuStrip
 {
-	public MenuStrip1()
+	public TextEditorMenuStrip()
 	{
 		// Docked to the top so it stays above the page area.
 		Dock = DockStyle.Top;

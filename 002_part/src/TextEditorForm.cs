@@ -2,9 +2,9 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 
-public class Form1 : Form
+public class TextEditorForm : Form
 {
-	public Form1()
+	public TextEditorForm()
 	{
 		// The icon comes from a resource embedded in this assembly.
 		Icon = new Icon(Assembly.GetExecutingAssembly().GetManifestResourceStream("TextEditorLogo.ico"));
